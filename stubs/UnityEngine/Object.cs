@@ -2,7 +2,6 @@
 // how the game's scripts use them.
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -130,9 +129,9 @@ namespace UnityEngine
                 System.Console.Error.WriteLine("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
                 return;
             }
-            Host.Routine started = new Host.Routine { owner = this, body = routine };
-            if (Host.Resume(started) && gameObject.activeSelf)
-                Host.routines.Add(started);
+            Host.Routine running = new Host.Routine { owner = this, body = routine };
+            if (Host.Resume(running) && gameObject.activeSelf)
+                Host.routines.Add(running);
         }
     }
 
