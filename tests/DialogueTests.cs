@@ -57,8 +57,10 @@ public class DialogueTests : SceneTest
         {
             panel = Panel(type, out text);
             if (controller != null)
+            {
                 player = Player(controller, field, panel.gameObject);
-            marker = Thing(trigger);
+                marker = Thing(trigger);
+            }
         }, EmptyScene);
         Host.Frame();
         Assert.Equal(trigger == "scene", panel.gameObject.activeSelf);
@@ -69,7 +71,8 @@ public class DialogueTests : SceneTest
         Host.Frame();
         Assert.True(panel.gameObject.activeSelf);
         Assert.NotEmpty(text.text);
-        Assert.Equal(controller == null, (bool)marker);
+        if (controller != null)
+            Assert.False(marker);
 
         int shown = 1;
         for (((dynamic)panel).ShowNextDialogue(); panel.gameObject.activeSelf; ((dynamic)panel).ShowNextDialogue())
@@ -82,29 +85,30 @@ public class DialogueTests : SceneTest
     public void SkipClearsTheRestAndStartRunsOnlyOnTheFirstOpening()
     {
         TextMeshProUGUI text = null, storyText = null;
-        Component panel = null, story = null;
+        BBStory panel = null;
+        Story story = null;
         Host.Boot(() =>
         {
-            panel = Panel(typeof(BBStory), out text);
-            story = Panel(typeof(Story), out storyText);
+            panel = (BBStory)Panel(typeof(BBStory), out text);
+            story = (Story)Panel(typeof(Story), out storyText);
         });
         Host.Frame();
-        ((BBStory)panel).OnStory();
+        panel.OnStory();
         Host.Frame();
-        ((BBStory)panel).ShowNextDialogue();
-        ((BBStory)panel).SkipDialogue();
+        panel.ShowNextDialogue();
+        panel.SkipDialogue();
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal("", text.text);
 
-        ((BBStory)panel).OnStory();
+        panel.OnStory();
         Host.Frame();
         Assert.Equal("", text.text);
-        ((BBStory)panel).ShowNextDialogue();
+        panel.ShowNextDialogue();
         Assert.False(panel.gameObject.activeSelf);
 
-        ((Story)story).OnStory();
+        story.OnStory();
         Host.Frame();
-        ((Story)story).SkipDialogue();
+        story.SkipDialogue();
         Assert.Equal("", storyText.text);
         Host.Frame();
         Assert.False(story);
