@@ -37,17 +37,8 @@ public class BossChaseTests : SceneTest
 
     float BossSpeedNow => boss.GetComponent<Rigidbody2D>().linearVelocity.x;
 
+    /// <summary>Plays JStory through: time frozen while it shows, then the cycle started.</summary>
     void EndJStory()
-    {
-        Host.Boot(Chase, EmptyScene);
-        Host.Frame();
-        jStory.OnStory();
-        Host.Frame();
-        ShowLine(jStory, 1, 6);
-    }
-
-    [Fact]
-    public void JStoryStartsTheWarningCycleThatSetsTheBossSpeed()
     {
         Host.Boot(Chase, EmptyScene);
         Host.Frame();
@@ -59,7 +50,12 @@ public class BossChaseTests : SceneTest
         Assert.False(storyMover.gameObject.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(cycle.gameObject.activeSelf);
+    }
 
+    [Fact]
+    public void JStoryStartsTheWarningCycleThatSetsTheBossSpeed()
+    {
+        EndJStory();
         Host.Frame(199);
         Assert.False(warning.activeSelf);
         Host.Frame();
