@@ -142,14 +142,14 @@ public class Move14 : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Any trigger overlap overwrites isGrounded: true for a Ground trigger, false for any
-        // other tag, including the story markers below.
+        // Any trigger overlap sets isGrounded: true for a Ground trigger, false for any other
+        // tag, including the story markers below, while no Ground contact is held.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
 
-        if (collision.gameObject.CompareTag("Ground") == false)
+        if (collision.gameObject.CompareTag("Ground") == false && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -175,9 +175,9 @@ public class move19 : MonoBehaviour
         {
             isGrounded = true;
         }
-        // Entering any trigger not tagged Ground clears isGrounded. Collision enter restores it
-        // only when the count goes from 0 to 1.
-        if (!collision.gameObject.CompareTag("Ground"))
+        // Entering any trigger not tagged Ground clears isGrounded while no Ground contact is
+        // held; collision enter restores it when the count goes from 0 to 1.
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -141,8 +141,8 @@ public class move2 : MonoBehaviour
         {
             isGrounded = true;
         }
-        // Any non-Ground trigger clears isGrounded until a new 0→1 Ground contact.
-        if (!collision.gameObject.CompareTag("Ground"))
+        // Any non-Ground trigger clears isGrounded while no Ground contact is held.
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -147,8 +147,9 @@ public class move20 : MonoBehaviour
         {
             isGrounded = true;
         }
-        // A non-Ground trigger, including the story triggers, clears isGrounded.
-        if (!collision.gameObject.CompareTag("Ground"))
+        // A non-Ground trigger, including the story triggers, clears isGrounded while no Ground
+        // contact is held.
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -143,8 +143,8 @@ public class move3 : MonoBehaviour
         {
             isGrounded = true;
         }
-        // Entering any non-Ground trigger clears isGrounded until a fresh 0→1 Ground contact.
-        if (!collision.gameObject.CompareTag("Ground"))
+        // Entering any non-Ground trigger clears isGrounded while no Ground contact is held.
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

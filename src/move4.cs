@@ -144,8 +144,9 @@ public class move4 : MonoBehaviour
         {
             isGrounded = true;
         }
-        // Any non-Ground trigger, including the three story ones, clears isGrounded.
-        if (!collision.gameObject.CompareTag("Ground"))
+        // Any non-Ground trigger, including the three story ones, clears isGrounded while no
+        // Ground contact is held.
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

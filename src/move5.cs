@@ -159,13 +159,13 @@ public class move5 : MonoBehaviour
     #region Trigger
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Any trigger that is not tagged Ground clears isGrounded, so entering a Dark or Story
-        // zone while standing disables jumping until the next landing.
+        // Any trigger that is not tagged Ground clears isGrounded while no Ground contact is held,
+        // so entering a Dark or Story zone while standing keeps the jump.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
-        if (!collision.gameObject.CompareTag("Ground"))
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

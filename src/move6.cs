@@ -145,13 +145,13 @@ public class move6 : MonoBehaviour
     #region Trigger
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Entering any trigger not tagged Ground clears isGrounded until a new ground contact
-        // arrives.
+        // Entering any trigger not tagged Ground clears isGrounded while no Ground contact is
+        // held.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
-        if (!collision.gameObject.CompareTag("Ground"))
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -146,13 +146,13 @@ public class move7 : MonoBehaviour
     #region Trigger
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // A non-Ground trigger clears isGrounded, so jumping stays off inside story zones until
-        // the next landing.
+        // A non-Ground trigger clears isGrounded while no Ground contact is held, so story zones
+        // entered while standing keep the jump.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
-        if (!collision.gameObject.CompareTag("Ground"))
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -149,13 +149,13 @@ public class move8 : MonoBehaviour
     #region Trigger
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Any non-Ground trigger, including each story zone, clears isGrounded until the next
-        // ground contact.
+        // Any non-Ground trigger, including each story zone, clears isGrounded while no Ground
+        // contact is held.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
-        if (!collision.gameObject.CompareTag("Ground"))
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

@@ -142,12 +142,12 @@ public class move9 : MonoBehaviour
     #region Trigger
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Non-Ground triggers clear isGrounded until the next landing.
+        // Non-Ground triggers clear isGrounded while no Ground contact is held.
         if (collision.gameObject.CompareTag("Ground"))
         {
             isGrounded = true;
         }
-        if (!collision.gameObject.CompareTag("Ground"))
+        if (!collision.gameObject.CompareTag("Ground") && groundContactCount == 0)
         {
             isGrounded = false;
         }

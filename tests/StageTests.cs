@@ -58,6 +58,7 @@ public class StageTests : SceneTest
         Touch(player, Thing("Ground"));
         Leave(player, ground);
         Assert.True(jump.activeSelf);
+        Enter(player, Thing("Water"));
         Keyboard.current.spaceKey.Press();
         Host.Frame();
         Assert.Equal(jumpForce, player.GetComponent<Rigidbody2D>().linearVelocity.y);
@@ -78,7 +79,7 @@ public class StageTests : SceneTest
     }
 
     [Fact]
-    public void JumpNeedsGroundWhichIsCountedPerContactAndClearedByOtherTriggers()
+    public void JumpNeedsGroundWhichIsCountedPerContactOrAGroundTriggerThatOtherTriggersClear()
     {
         Component player = null;
         GameObject jump = null;
@@ -108,17 +109,16 @@ public class StageTests : SceneTest
         Host.Frame();
         Assert.True(body.linearVelocity.y < 0);
 
-        Touch(player, ground);
+        Enter(player, Thing("Ground"));
+        Keyboard.current.spaceKey.Press();
+        Host.Frame();
+        Assert.Equal(20f, body.linearVelocity.y);
+
         Enter(player, Thing("Water"));
         body.linearVelocity = new Vector2(0, -5);
         Keyboard.current.spaceKey.Press();
         Host.Frame();
         Assert.True(body.linearVelocity.y < 0);
-
-        Enter(player, Thing("Ground"));
-        Keyboard.current.spaceKey.Press();
-        Host.Frame();
-        Assert.Equal(20f, body.linearVelocity.y);
     }
 
     [Fact]
