@@ -81,7 +81,6 @@ public class BStory : MonoBehaviour
             Stop Stop = _stop.GetComponent<Stop>();
             if (Stop != null)
             {
-                // Skipping before the 15th line never reaches this call.
                 Stop.DonStopGame();
                 Debug.Log("일시정지");
             }
@@ -92,8 +91,16 @@ public class BStory : MonoBehaviour
 
     public void SkipDialogue()
     {
-        // Clearing also skips any pending StopGame or DonStopGame call that would have come with
-        // the remaining lines.
+        // Skipping while paused (7th to 14th line shown, 9 to 2 left) resumes play here, since the
+        // DonStopGame call with the 15th line is never reached.
+        if (dialogueQueue.Count < 10 && dialogueQueue.Count >= 2)
+        {
+            Stop Stop = _stop.GetComponent<Stop>();
+            if (Stop != null)
+            {
+                Stop.DonStopGame();
+            }
+        }
         dialogueQueue.Clear(); // 큐 비우기
         EndDialogue();
     }

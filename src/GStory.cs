@@ -124,10 +124,21 @@ public class GStory : MonoBehaviour
     }
 
     /// <summary>
-    /// Skipping clears and closes without passing either Count check, so neither Stop call runs.
+    /// Skipping clears and closes without passing either Count check, so a skip while stopped
+    /// (seventeenth to twenty-fifth line shown, 27 to 19 left) calls DonStopGame here.
     /// </summary>
     public void SkipDialogue()
     {
+        if (dialogueQueue.Count < 28 && dialogueQueue.Count >= 19)
+        {
+            Stop stopScript = _stop.GetComponent<Stop>();
+
+            if (stopScript != null)
+            {
+                stopScript.DonStopGame();
+            }
+        }
+
         dialogueQueue.Clear();
         EndDialogue();
     }

@@ -101,11 +101,21 @@ public class GgStory : MonoBehaviour
     }
 
     /// <summary>
-    /// Skipping clears the queue and closes without reaching the Count checks, so no Stop call is
-    /// made here.
+    /// Skipping clears the queue and closes without reaching the Count checks, so a skip while
+    /// stopped (sixth to tenth line shown, 14 to 10 left) calls DonStopGame here.
     /// </summary>
     public void SkipDialogue()
     {
+        if (dialogueQueue.Count < 15 && dialogueQueue.Count >= 10)
+        {
+            Stop stopScript = _stop.GetComponent<Stop>();
+
+            if (stopScript != null)
+            {
+                stopScript.DonStopGame();
+            }
+        }
+
         dialogueQueue.Clear();
         EndDialogue();
     }

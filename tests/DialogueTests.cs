@@ -1,6 +1,7 @@
 using System;
 using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class DialogueTests : SceneTest
@@ -118,16 +119,17 @@ public class DialogueTests : SceneTest
     [InlineData(typeof(BStory), 7, 15)]
     [InlineData(typeof(GStory), 17, 26)]
     [InlineData(typeof(GgStory), 6, 11)]
-    public void PauseOverlayShowsFromOneLineAndHidesAtALaterOne(Type type, int on, int off)
+    public void PauseOverlayShowsFromOneLineAndHidesAtALaterOneOrOnSkip(Type type, int on, int off)
     {
         Component panel = null;
         Stop stop = null;
-        Host.Boot(() =>
+        Action scene = () =>
         {
             panel = Panel(type, out _);
             stop = Make<Stop>();
             Host.Fill(panel, "_stop", stop);
-        });
+        };
+        Host.Boot(scene, scene);
         Host.Frame();
         ((dynamic)panel).OnStory();
         Host.Frame();
@@ -138,6 +140,14 @@ public class DialogueTests : SceneTest
         ShowLine(panel, on, off - 1);
         Assert.True(stop.gameObject.activeSelf);
         ShowLine(panel, off - 1, off);
+        Assert.False(stop.gameObject.activeSelf);
+
+        SceneManager.LoadScene(1);
+        Host.Frame();
+        ((dynamic)panel).OnStory();
+        Host.Frame();
+        ShowLine(panel, 1, off - 1);
+        ((dynamic)panel).SkipDialogue();
         Assert.False(stop.gameObject.activeSelf);
     }
 
