@@ -24,6 +24,10 @@ public class IiiStory : MonoBehaviour
     // 대화문을 저장할 Queue
     private Queue<string> dialogueQueue = new Queue<string>();
 
+    // 진행 중인 연출 (대화가 끝날 때 마무리)
+    private IEnumerator storyESequence;
+    private IEnumerator storyE3Sequence;
+
     public void Awake()
     {
         // Starts hidden, so Start and the queue fill run only when OnStory first activates the
@@ -85,13 +89,15 @@ public class IiiStory : MonoBehaviour
         if (dialogueQueue.Count == 8)
         {
             // E 오브젝트 애니메이션 시작하고 1초 대기 → E2 모두 활성화
-            StartCoroutine(PlayStoryESequence());
+            storyESequence = PlayStoryESequence();
+            StartCoroutine(storyESequence);
         }
         // Two left means the fifteenth line is about to show; reordering or adding lines moves
         // both triggers.
         if (dialogueQueue.Count == 2)
         {
-            StartCoroutine(PlayStoryE3Sequence());
+            storyE3Sequence = PlayStoryE3Sequence();
+            StartCoroutine(storyE3Sequence);
         }
         string nextDialogue = dialogueQueue.Dequeue();
         dialogueText.text = nextDialogue;
@@ -147,6 +153,11 @@ public class IiiStory : MonoBehaviour
     // 대화가 종료되었을 때 호출
     void EndDialogue()
     {
+        // Deactivating below stops the coroutines, so a sequence still waiting runs its remaining
+        // steps now, without the waits.
+        while (storyESequence != null && storyESequence.MoveNext()) { }
+        while (storyE3Sequence != null && storyE3Sequence.MoveNext()) { }
+
         IiiStoryEnd lastStory = _iiiStoryEnd.GetComponent<IiiStoryEnd>();
         if (lastStory != null)
         {
@@ -155,7 +166,6 @@ public class IiiStory : MonoBehaviour
         isDialogueActive = false;
         dialogueText.text = "";  // 텍스트 초기화
 
-        // Deactivating also stops any sequence coroutine still waiting.
         gameObject.SetActive(false);
     }
 }

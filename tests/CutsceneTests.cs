@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class CutsceneTests : SceneTest
@@ -7,7 +9,7 @@ public class CutsceneTests : SceneTest
     static string Shown(params GameObject[] objects) => string.Concat(objects.Select(o => o.activeSelf ? "1" : "0"));
 
     [Fact]
-    public void IiiStoryPlaysItsCutsceneObjectsInSequenceWithTheirWaits()
+    public void IiiStoryPlaysItsCutsceneObjectsInSequenceWithTheirWaitsEvenWhenClosedEarly()
     {
         IiiStory story = null;
         IiiStoryE e = null;
@@ -16,7 +18,7 @@ public class CutsceneTests : SceneTest
         IiiStoryMop crowd = null;
         IiiStoryBoss boss = null;
         IiiStoryEnd end = null;
-        Host.Boot(() =>
+        Action scene = () =>
         {
             story = (IiiStory)Panel(typeof(IiiStory), out _);
             e = Make<IiiStoryE>();
@@ -27,7 +29,8 @@ public class CutsceneTests : SceneTest
             end = Make<IiiStoryEnd>();
             Host.Fill(story, "_iiiStoryE", e.gameObject, "_iiiStoryE2", e2.gameObject, "_iiiStoryE3", e3.gameObject,
                 "_iiiStoryMop", crowd.gameObject, "_iiiStoryBoss", boss.gameObject, "_iiiStoryEnd", end.gameObject);
-        });
+        };
+        Host.Boot(scene, scene);
         Host.Frame();
         story.OnStory();
         Host.Frame();
@@ -55,6 +58,15 @@ public class CutsceneTests : SceneTest
         ShowLine(story, 15, 17);
         Assert.Equal("000011", Shown(cast));
         Assert.False(story.gameObject.activeSelf);
+
+        SceneManager.LoadScene(1);
+        Host.Frame();
+        story.OnStory();
+        Host.Frame();
+        ShowLine(story, 1, 9);
+        Host.Frame(50);
+        ShowLine(story, 9, 17);
+        Assert.Equal("000011", Shown(e.gameObject, e2.gameObject, e3.gameObject, crowd.gameObject, boss.gameObject, end.gameObject));
     }
 
     [Fact]
