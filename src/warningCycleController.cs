@@ -27,14 +27,14 @@ public class WarningCycleController : MonoBehaviour
     public void OnStart()
     {
         gameObject.SetActive(true);
+        isCycleRunning = true;
         StartCoroutine(ToggleRoutine());
     }
 
     public void OffStart()
     {
         gameObject.SetActive(false);
-        // Deactivating stops the running coroutine right away; the flag only matters if the object
-        // is active again.
+        // Deactivating stops the running coroutine right away; OnStart sets the flag again.
         isCycleRunning = false;
     }
 

@@ -111,6 +111,9 @@ public class BossChaseTests : SceneTest
         Host.Frame(300);
         Assert.False(target.activeSelf);
         Assert.False(warning.activeSelf);
+        cycle.OnStart();
+        Host.Frame(200);
+        Assert.True(warning.activeSelf);
 
         ShowLine(jjStory, 1, 6);
         Assert.False(newBoss.activeSelf);
